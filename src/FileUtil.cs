@@ -149,6 +149,7 @@ namespace CommonUtil
         public static void WriteBatFile(List<string> list, string batFile)
         {
             //utf-8下没法实现bat脚本
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             Encoding encoding = System.Text.Encoding.GetEncoding("GBK");
             // The file is overwritten, and every line is encoded as GBK, so characters outside GBK
             // cannot be written as they are.
@@ -165,10 +166,9 @@ namespace CommonUtil
 
         static string GetGBKString(string str, Encoding encoding)
         {
-            // The text is converted to bytes with the system default code page and then read back
-            // as GBK. The result only matches the input when the default code page is
-            // GBK-compatible.
-            byte[] arr = System.Text.Encoding.Default.GetBytes(str);
+            // The text is converted to bytes with the given encoding and then read back with it,
+            // so characters that it cannot encode are replaced.
+            byte[] arr = encoding.GetBytes(str);
             return encoding.GetString(arr);
         }
 

@@ -71,6 +71,18 @@ namespace CommonUtil.Tests
         }
 
         [Fact]
+        public void WriteBatFileWritesGbk()
+        {
+            string path = Path.Combine(dir, "run.bat");
+            File.WriteAllText(path, "a much longer text that was here before, longer than the lines");
+
+            FileUtil.WriteBatFile(new List<string> { "@echo off", "cd /d C:\\目录\\中文" }, path);
+
+            Assert.Equal("@echo off" + Environment.NewLine + "cd /d C:\\目录\\中文" + Environment.NewLine,
+                Encoding.GetEncoding(936).GetString(File.ReadAllBytes(path)));
+        }
+
+        [Fact]
         public void IsFileTellsCsFilesByName()
         {
             Assert.True(FileUtil.isFile("Main.CS"));
