@@ -44,13 +44,13 @@ namespace CommonUtil.Tests
         [Fact]
         public void FilterControllerRunsFiltersInOrder()
         {
-            ReplaceFilter first = new ReplaceFilter();
-            first.Add("x", "y");
-            ReplaceFilter second = new ReplaceFilter();
-            second.Add("y", "z");
+            ReplaceFilter xToY = new ReplaceFilter();
+            xToY.Add("x", "y");
+            ReplaceFilter yToZ = new ReplaceFilter();
+            yToZ.Add("y", "z");
             FilterController controller = new FilterController();
-            controller.addFilter(second);
-            controller.addFilter(first);
+            controller.addFilter(yToZ);
+            controller.addFilter(xToY);
             List<string> lines = new List<string> { "xy" };
 
             controller.DoFilter(lines);
