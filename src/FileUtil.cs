@@ -18,16 +18,16 @@ namespace CommonUtil
         public static List<string> ReadFile(string filePath)
         {
             List<string> lines = new List<string>();
-            using (TextReader tw = System.IO.File.OpenText(filePath))
+            using (TextReader tr = System.IO.File.OpenText(filePath))
             {
                 string sLine = null;
                 // Line endings are removed, so WriteFile puts back the platform newline instead of
                 // the original one.
-                while ((sLine = (tw.ReadLine()) )!= null)
+                while ((sLine = tr.ReadLine()) != null)
                 {
                     lines.Add(sLine);
                 }
-                tw.Close();
+                tr.Close();
             }
 
             return lines;
