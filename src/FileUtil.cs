@@ -62,13 +62,13 @@ namespace CommonUtil
             try
             {
                 //查找子目录
-                DirectoryInfo[] directors = dir.GetDirectories();
-                foreach (DirectoryInfo director in directors)
+                DirectoryInfo[] directories = dir.GetDirectories();
+                foreach (DirectoryInfo directory in directories)
                 {
                     // The child name is joined to the path that was passed in, so a relative
                     // dirPath gives relative paths in the recursion. The results are still
                     // absolute, because they come from FullName.
-                    string strDirName = Path.Combine(dirPath, director.ToString());
+                    string strDirName = Path.Combine(dirPath, directory.ToString());
                     //对子目录调用FindFile方法进行递归
                     FindFile(strDirName, extension, fileList);
                 }
