@@ -111,7 +111,7 @@ namespace CommonUtil
         /// 获取目录下所有对应文件类型的文件。extension类型如：*.cs，*.txt等等
         /// </summary>
         /// <param name="dir"></param>
-        /// <param name="extension"></param>
+        /// <param name="extensions"></param>
         /// <returns></returns>
         public static string[] GetFiles(string dir, string[] extensions)
         {
